@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+[CreateAssetMenu(menuName = "PelviRix/Categories/Category", fileName = "Category_NAME")]
+public class Category : ScriptableObject
+{
+    [SerializeField] private string categoryDisplayName;
+    [SerializeField] private CATEGORY category;
+
+    /// <summary>
+    /// Color takes 0 to 1 channels, so these values exceed that range.
+    /// </summary>
+    [SerializeField] private Color color = new(255, 255, 255, 100);
+
+    public string CategoryDisplayName => categoryDisplayName;
+    public CATEGORY CATEGORY => category;
+
+    [Space(15)]
+    [SerializeField] private List<Category_ChemistryData> chemistryTable = new();
+    public List<Category_ChemistryData> ChemistryTable => chemistryTable;
+
+    public Color Color => color;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[CreateAssetMenu(menuName = "PelviRix/Words/Punchline", fileName = "Punchline_NAME")]
+public class Punchline : Word
+{
+    
+}
