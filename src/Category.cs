@@ -1,23 +1,26 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-[CreateAssetMenu(menuName = "PelviRix/Categories/Category", fileName = "Category_NAME")]
-public class Category : ScriptableObject
+namespace LibraryAssets
 {
-    [SerializeField] private string categoryDisplayName;
-    [SerializeField] private CATEGORY category;
+    [CreateAssetMenu(menuName = "PelviRix/Categories/Category", fileName = "Category_NAME")]
+    public class Category : ScriptableObject
+    {
+        [SerializeField] private string categoryDisplayName;
+        [SerializeField] private CATEGORY category;
 
-    /// <summary>
-    /// Color takes 0 to 1 channels, so these values exceed that range.
-    /// </summary>
-    [SerializeField] private Color color = new(255, 255, 255, 100);
+        /// <summary>
+        /// Color takes 0 to 1 channels, so these values exceed that range.
+        /// </summary>
+        [SerializeField] private Color color = new(255, 255, 255, 100);
 
-    public string CategoryDisplayName => categoryDisplayName;
-    public CATEGORY CATEGORY => category;
+        public string CategoryDisplayName => categoryDisplayName;
+        public CATEGORY CATEGORY => category;
 
-    [Space(15)]
-    [SerializeField] private List<Category_ChemistryData> chemistryTable = new();
-    public List<Category_ChemistryData> ChemistryTable => chemistryTable;
+        [Space(15)]
+        [SerializeField] private List<Category_ChemistryData> chemistryTable = new();
+        public List<Category_ChemistryData> ChemistryTable => chemistryTable;
 
-    public Color Color => color;
+        public Color Color => color;
+    }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using LibraryAssets;
 using UnityEngine;
 
 [CreateAssetMenu(menuName = "PelviRix/Categories/CategoryLibrary", fileName = "CategoryLibrary")]

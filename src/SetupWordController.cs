@@ -1,5 +1,6 @@
 using DG.Tweening;
 using VALBETIX.Utilities.General;
+using PelviRix.Audio;
 using UnityEngine;
 
 public class SetupWordController : WordController

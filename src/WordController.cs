@@ -1,6 +1,7 @@
 using DG.Tweening;
 using LibraryAssets;
 using VALBETIX.Utilities.General;
+using PelviRix.Audio;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

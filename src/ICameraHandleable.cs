@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks a switcher of virtual cameras.
+/// </summary>
+public interface ICameraHandleable
+{
+}

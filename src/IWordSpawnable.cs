@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks a belt that spawns words.
+/// </summary>
+public interface IWordSpawnable
+{
+}
