@@ -17,6 +17,11 @@ namespace UnityEngine
         public const float FrameTime = 0.02f;
 
         /// <summary>
+        /// Slack for game time summed from float steps, so a wait or a tween ends on its frame.
+        /// </summary>
+        internal const float TimeTolerance = 0.0001f;
+
+        /// <summary>
         /// Builds the scene for an index; the start sets it.
         /// </summary>
         public static Action<int> BuildScene;
@@ -95,7 +100,7 @@ namespace UnityEngine
                 Send(behaviour, "Update");
             }
 
-            foreach (Coroutine coroutine in due.Where(c => coroutines.Contains(c) && Time.time + 0.0001f >= c.resumeAt))
+            foreach (Coroutine coroutine in due.Where(c => coroutines.Contains(c) && Time.time + TimeTolerance >= c.resumeAt))
             {
                 coroutine.Resume();
             }

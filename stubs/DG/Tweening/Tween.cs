@@ -72,7 +72,7 @@ namespace DG.Tweening
             elapsed += time;
             apply(Math.Min(1, elapsed / duration));
 
-            if (elapsed + 0.0001f >= duration)
+            if (elapsed + UnityEngine.StandIn.TimeTolerance >= duration)
             {
                 running.Remove(this);
                 onComplete?.Invoke();
