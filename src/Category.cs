@@ -10,9 +10,9 @@ namespace LibraryAssets
         [SerializeField] private CATEGORY category;
 
         /// <summary>
-        /// Color takes 0 to 1 channels, so these values exceed that range.
+        /// Color takes 0 to 1 channels: translucent white until a colour is set.
         /// </summary>
-        [SerializeField] private Color color = new(255, 255, 255, 100);
+        [SerializeField] private Color color = new(1, 1, 1, 100 / 255f);
 
         public string CategoryDisplayName => categoryDisplayName;
         public CATEGORY CATEGORY => category;

@@ -154,9 +154,9 @@ public class GameManager : ManagerComponentBase<GameManager>
 
     private void InitialiseJokeQuota(int jokeCount)
     {
-        // Example: joke 5 gives 10 + 60 = 70. Once 10 + 12 × count passes 180, the added part
-        // becomes the maximum, giving 190.
-        this.currentJokeQuota = this.minimumJokeQuota + (this.minimumJokeQuota + JOKE_QUOTA_MULTIPLIER * jokeCount  <= maximumJokeQuota ? JOKE_QUOTA_MULTIPLIER * jokeCount : maximumJokeQuota);
+        // Example: joke 5 gives 10 + 60 = 70. Once 10 + 12 × count passes 180, the quota stays
+        // at the maximum.
+        this.currentJokeQuota = this.minimumJokeQuota + (this.minimumJokeQuota + JOKE_QUOTA_MULTIPLIER * jokeCount  <= maximumJokeQuota ? JOKE_QUOTA_MULTIPLIER * jokeCount : maximumJokeQuota - this.minimumJokeQuota);
         OnChangeJokeQuota?.Invoke(currentJokeQuota);
     }
     #endregion

@@ -59,7 +59,7 @@ namespace PelviRix.Audio
             newMusicAudioSource.DOFade(musicVolume, this.crossfadeDuration).OnComplete(() =>
             {
                 currentMusicAudioSource.Stop();
-                currentMusicAudioSource.volume = this.musicVolume;
+                currentMusicAudioSource.volume = 0;
 
                 // Sources swap after the fade, so the next call again fades in whichever source is
                 // idle.
