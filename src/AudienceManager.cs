@@ -75,17 +75,11 @@ public class AudienceManager : ManagerComponentBase<AudienceManager>
             switch (reaction)
             {
                 case AUDIENCE_REACTION.NEUTRAL_HAPPY:
-                    if (rand == 0)
-                    {
-                        MonoSingleton<AudioManager>.Instance.PlaySoundEffect(hostNeutralHappySoundEffects);
-                    }
+                    MonoSingleton<AudioManager>.Instance.PlaySoundEffect(hostNeutralHappySoundEffects);
                     break;
 
                 case AUDIENCE_REACTION.HAPPY:
-                    if (rand == 0)
-                    {
-                        MonoSingleton<AudioManager>.Instance.PlaySoundEffect(hostHappySoundEffects);
-                    }
+                    MonoSingleton<AudioManager>.Instance.PlaySoundEffect(hostHappySoundEffects);
                     break;
             }
         }

@@ -79,7 +79,7 @@ public class GameManager : ManagerComponentBase<GameManager>
         {
             // Fires each frame until SubmitJoke clears isTimerActive, so submission must stop the
             // timer first.
-            if (timeWhenTimerStarted + currentAutoTimer <= Time.time && isTimerActive)
+            if (timeWhenTimerStarted + currentAutoTimer <= Time.time)
             {
                 OnAutoTimerHasEnded?.Invoke();
             }

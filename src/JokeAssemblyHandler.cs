@@ -46,9 +46,6 @@ public class JokeAssemblyHandler : MonoBehaviour, IJokeHandleable
     /// </summary>
     public void Initialise()
     {
-        deleteSelectedSetupButton.gameObject.SetActive(false);
-        deleteSelectedPunchlineButton.gameObject.SetActive(false);
-
         currentSetupSelected = null;
         deleteSelectedSetupButton.gameObject.SetActive(false);
 

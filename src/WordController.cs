@@ -76,7 +76,7 @@ public abstract class WordController : MonoBehaviour, IPointerEnterHandler, IPoi
 
     private bool IsValidObject(GameObject obj)
     {
-        return obj != null && obj != null && obj.activeInHierarchy;
+        return obj != null && obj.activeInHierarchy;
     }
     #endregion Misc
 }
