@@ -79,9 +79,7 @@ namespace PelviRix.UI
                 chemistryAgents.Add(Instantiate(chemistryTablePrefab, chemistryTableDisplay.transform));
             
                 Category category_ChemistryCategory = library.GetCategoryLibrary().GetCategoryFromEnum(category.ChemistryTable[i].category);
-                ChemistryAgent chemistryAgent = chemistryAgents[i];
-                Category_ChemistryData chemistryData = category.ChemistryTable[i];
-                chemistryAgent.Initialise(category_ChemistryCategory.CategoryDisplayName, chemistryData.chemistry.ToString(), category_ChemistryCategory.Color);
+                chemistryAgents[i].Initialise(category_ChemistryCategory.CategoryDisplayName, category.ChemistryTable[i].chemistry.ToString(), category_ChemistryCategory.Color);
             }
         }
         private void UpdateTimer(float time)
