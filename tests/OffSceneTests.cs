@@ -7,9 +7,9 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Jobs that no scene calls: music, particle collisions, random words.
+    /// What no scene calls: music, particle collisions, random words.
     /// </summary>
-    public class LibraryJobTests
+    public class OffSceneTests
     {
         [Fact]
         public void PlayMusicFadesTheIdleSourceInThenSwapsThem()
